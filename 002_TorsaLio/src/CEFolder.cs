@@ -15,6 +15,48 @@ namespace TorsaLio
         private ArrayList pFolderList;
         private ArrayList pFileList;
 
+        private const uint GENERIC_WRITE = 0x40000000;
+        private const uint CREATE_ALWAYS = 2;
+        private const uint FILE_ATTRIBUTE_DIRECTORY = 0x10;
+        private const uint FILE_ATTRIBUTE_NORMAL = 0x80;
+
+        /// <summary>
+        /// Lists the device folder: bare file names go to Files and directories to SubFolders. The
+        /// path is kept as given, so a trailing backslash lets Path + name form a device path.
+        /// </summary>
+        unsafe public CEFolder(string path)
+        {
+            strRootFolder = path;
+            pCEFileSystem = (UCEFileSystem*)Module.@new(8);
+            pFileList = new ArrayList();
+            pFolderList = new ArrayList();
+
+            string strSearch = path + "*";
+            UInt16* pSearch = stackalloc UInt16[strSearch.Length + 1];
+            ConvertManagedStringToWCHAR(strSearch, pSearch);
+            _CE_FIND_DATA findData;
+            void* hFind = Module.CeFindFirstFile(pSearch, &findData);
+            // INVALID_HANDLE_VALUE: nothing matched, or the folder does not exist.
+            if (hFind != (void*)-1)
+            {
+                do
+                {
+                    string strName = new string((char*)findData.cFileName);
+                    if ((findData.dwFileAttributes & FILE_ATTRIBUTE_DIRECTORY) == FILE_ATTRIBUTE_DIRECTORY)
+                    {
+                        pFolderList.Add(strName);
+                    }
+                    else
+                    {
+                        pFileList.Add(strName);
+                    }
+                } while (Module.CeFindNextFile(hFind, &findData) == 1);
+                Module.CeFindClose(hFind);
+            }
+            lngTotalFileCount = pFileList.Count;
+            lngTotalSubFolderCount = pFolderList.Count;
+        }
+
         private unsafe void ConvertManagedStringToWCHAR(string pString, UInt16* pwsz)
         {
             //Allocate space for the managed to unmanaged string conversion
@@ -66,6 +108,46 @@ namespace TorsaLio
 
             // The copy already succeeded here, so false means the file now exists on both sides.
             return false;
+        }
+
+        /// <summary>
+        /// Writes the desktop file into this folder under its own file name, replacing a device
+        /// file of that name.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        unsafe public bool CopyFileFromDesktop(string strDesktopSourcePath)
+        {
+            if (pCEFileSystem == null)
+            {
+                return false;
+            }
+
+            byte[] data;
+            try
+            {
+                data = File.ReadAllBytes(strDesktopSourcePath);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+            string strDestination = strRootFolder + System.IO.Path.GetFileName(strDesktopSourcePath);
+            UInt16* pDestination = stackalloc UInt16[strDestination.Length + 1];
+            ConvertManagedStringToWCHAR(strDestination, pDestination);
+            void* hFile = Module.CeCreateFile(pDestination, GENERIC_WRITE, 0, null, CREATE_ALWAYS, FILE_ATTRIBUTE_NORMAL, null);
+            if (hFile == (void*)-1)
+            {
+                return false;
+            }
+
+            uint written = 0;
+            bool pRetVal;
+            fixed (byte* pData = data)
+            {
+                pRetVal = Module.CeWriteFile(hFile, pData, (uint)data.Length, &written, null) == 1 && written == data.Length;
+            }
+            return Module.CeCloseHandle(hFile) == 1 && pRetVal;
         }
 
         public string Path

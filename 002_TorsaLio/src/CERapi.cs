@@ -21,7 +21,39 @@ namespace TorsaLio
         /// </summary>
         private const int E_FAIL = unchecked((int)0x80004005);
 
+        /// <summary>
+        /// WaitForSingleObject's result when the connection event is signalled.
+        /// </summary>
+        private const uint WAIT_OBJECT_0 = 0;
+
         #region Public Methods
+        /// <summary>
+        /// Starts the connection and waits up to timeout milliseconds for the device to answer.
+        /// </summary>
+        unsafe public InitReturnCode Init(int timeout)
+        {
+            _RAPIINIT rapiInit = new _RAPIINIT();
+            rapiInit.cbSize = (uint)sizeof(_RAPIINIT);
+            if (Module.CeRapiInitEx(&rapiInit) < 0)
+            {
+                return InitReturnCode.Error;
+            }
+
+            if (Module.WaitForSingleObject(rapiInit.heRapiInit, (uint)timeout) != WAIT_OBJECT_0)
+            {
+                Module.CeRapiUninit();
+                return InitReturnCode.TimeOut;
+            }
+
+            if (rapiInit.hrRapiInit < 0)
+            {
+                return InitReturnCode.ConnectionError;
+            }
+
+            bInitialized = true;
+            return InitReturnCode.Success;
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public bool Shutdown()
         {
@@ -41,7 +73,7 @@ namespace TorsaLio
         {
             get
             {
-                // Returns null until initialized, and nothing shown here sets the flag to true.
+                // Returns null until Init has succeeded.
                 if (bInitialized == false)
                 {
                     return null;

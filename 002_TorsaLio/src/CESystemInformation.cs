@@ -117,6 +117,64 @@ namespace TorsaLio
             }
         }
 
+        /// <summary>
+        /// The device path of a special folder. The library's values are not the API's, so they
+        /// are mapped to the CSIDL numbers first; null when the device has no such folder.
+        /// </summary>
+        unsafe public string GetSpecialFolder(CESpecialFolder folder)
+        {
+            int csidl;
+            switch (folder)
+            {
+                case CESpecialFolder.Desktop:
+                    {
+                        csidl = 0;
+                        break;
+                    }
+                case CESpecialFolder.Programs:
+                    {
+                        csidl = 2;
+                        break;
+                    }
+                case CESpecialFolder.Personal:
+                    {
+                        csidl = 5;
+                        break;
+                    }
+                case CESpecialFolder.Favorites:
+                    {
+                        csidl = 6;
+                        break;
+                    }
+                case CESpecialFolder.Startup:
+                    {
+                        csidl = 7;
+                        break;
+                    }
+                case CESpecialFolder.Recent:
+                    {
+                        csidl = 8;
+                        break;
+                    }
+                case CESpecialFolder.Fonts:
+                    {
+                        csidl = 0x14;
+                        break;
+                    }
+                default:
+                    {
+                        return null;
+                    }
+            }
+
+            ushort* pBuffer = stackalloc ushort[260];
+            if (Module.CeGetSpecialFolderPath(csidl, 260, pBuffer) == 0)
+            {
+                return null;
+            }
+            return new string((char*)pBuffer);
+        }
+
         public CEGlobalMemory GlobalMemoryInformation
         {
             get

@@ -9,129 +9,171 @@ internal partial class Module
 	/// These native entry points return raw results. The wrappers below count only a return of
 	/// exactly 1 as success.
 	/// </summary>
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeGetSystemPowerStatusEx(_SYSTEM_POWER_STATUS_EX* powerStatus, int update);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void CeGlobalMemoryStatus(_MEMORYSTATUS* memoryStatus);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeCloseHandle(void* handle);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeSetFileTime(void* file, _FILETIME* creationTime, _FILETIME* lastAccessTime, _FILETIME* lastWriteTime);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* CeCreateFile(ushort* fileName, uint desiredAccess, uint shareMode, _SECURITY_ATTRIBUTES* securityAttributes, uint creationDisposition, uint flagsAndAttributes, void* templateFile);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeFindClose(void* findHandle);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeFindNextFile(void* findHandle, _CE_FIND_DATA* findData);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* CeFindFirstFile(ushort* fileName, _CE_FIND_DATA* findData);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeWriteFile(void* file, void* buffer, uint bytesToWrite, uint* bytesWritten, _OVERLAPPED* overlapped);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void free(void* memory);
 
+	[DllImport("kernel32.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int ReadFile(void* file, void* buffer, uint bytesToRead, uint* bytesRead, _OVERLAPPED* overlapped);
 
+	[DllImport("msvcrt.dll", EntryPoint = "malloc")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* @new(uint size);
 
+	[DllImport("kernel32.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CloseHandle(void* handle);
 
+	[DllImport("kernel32.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetFileSize(void* file, uint* fileSizeHigh);
 
+	[DllImport("kernel32.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* CreateFileW(ushort* fileName, uint desiredAccess, uint shareMode, _SECURITY_ATTRIBUTES* securityAttributes, uint creationDisposition, uint flagsAndAttributes, void* templateFile);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeCreateDirectory(ushort* pathName, _SECURITY_ATTRIBUTES* securityAttributes);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeRemoveDirectory(ushort* pathName);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeGetFileAttributes(ushort* fileName);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeSetFileAttributes(ushort* fileName, uint attributes);
 
+	[DllImport("kernel32.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int WriteFile(void* file, void* buffer, uint bytesToWrite, uint* bytesWritten, _OVERLAPPED* overlapped);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeReadFile(void* file, void* buffer, uint bytesToRead, uint* bytesRead, _OVERLAPPED* overlapped);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeGetFileSize(void* file, uint* fileSizeHigh);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeDeleteFile(ushort* fileName);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeCopyFile(ushort* existingFileName, ushort* newFileName, int failIfExists);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeMoveFile(ushort* existingFileName, ushort* newFileName);
 
+	[DllImport("shell32.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HINSTANCE__* ShellExecuteW(HWND__* window, ushort* operation, ushort* file, ushort* parameters, ushort* directory, int showCommand);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ushort* wcscat(ushort* destination, ushort* source);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint wcslen(ushort* text);
 
+	[DllImport("kernel32.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetTempPathW(uint bufferLength, ushort* buffer);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeSHCreateShortcut(ushort* shortcut, ushort* target);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeGetStoreInformation(STORE_INFORMATION* storeInformation);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeGetVersionEx(_CEOSVERSIONINFO* versionInformation);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void CeGetSystemInfo(_SYSTEM_INFO* systemInformation);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ushort* wcscpy(ushort* destination, ushort* source);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ushort* _wcsset(ushort* text, ushort character);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeGetTempPath(uint bufferLength, ushort* buffer);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeGetSpecialFolderPath(int folder, uint bufferLength, ushort* buffer);
 
+	[DllImport("msvcrt.dll", EntryPoint = "free")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void delete(void* memory);
 
+	[DllImport("msvcrt.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int wcscmp(ushort* first, ushort* second);
 
+	[DllImport("kernel32.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint WaitForSingleObject(void* handle, uint milliseconds);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeRapiInitEx(_RAPIINIT* rapiInit);
 
+	[DllImport("rapi.dll")]
 	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public static extern int CeRapiUninit();
 
@@ -432,6 +474,15 @@ internal partial class Module
 	}
 
 	/// <summary>
+	/// The copy half of MoveFileByCopy: copies the device file, overwriting the destination.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe static bool cl(UCEFileSystem* fileSystem, ushort* pszSourceFile, ushort* pszDestFile)
+	{
+		return Module.CopyFile(fileSystem, pszSourceFile, pszDestFile);
+	}
+
+	/// <summary>
 	/// The delete runs only after Module.cl returns true. If the delete then fails, false comes
 	/// back even though Module.cl already succeeded, so the destination may exist alongside the
 	/// source.
@@ -492,6 +543,14 @@ internal partial class Module
 		*(int*)((byte*)systemInformation + 320) = Module.CeGetVersionEx((_CEOSVERSIONINFO*)versionInformation);
 		*(int*)((byte*)systemInformation + 324) = Module.CeGetStoreInformation((STORE_INFORMATION*)((byte*)systemInformation + 312));
 		return systemInformation;
+	}
+
+	/// <summary>
+	/// The processor level, the wProcessorLevel field at offset 32 of the system info, as text.
+	/// </summary>
+	public unsafe static string cu(UCESystemInformation* systemInformation)
+	{
+		return (*(ushort*)((byte*)systemInformation + 32)).ToString();
 	}
 
 	/// <summary>
