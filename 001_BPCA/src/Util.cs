@@ -55,7 +55,7 @@ namespace BPCA
             {
                 MessageBox.Show(Messages.getMensajeConexionExitosa());
                 CESystemInformation systeminformation = rapi.SystemInformation;
-                string directory = systeminformation.GetSpecialFolder(CESpecialFolder.My);
+                string directory = systeminformation.GetSpecialFolder(CESpecialFolder.Personal);
                 // The trailing backslash lets handheldFolder.Path + name form a full device path
                 // further down.
                 TorsaLio.CEFolder handheldFolder = new TorsaLio.CEFolder(directory + "\\");
@@ -73,7 +73,7 @@ namespace BPCA
 
                 // The PC side looks in Personal\Ralrafen\BPCA and lists every file there, whatever
                 // its extension.
-                string folderName = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Sysmedica\BPCA";
+                string folderName = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Ralrafen\BPCA";
                 string[] PCFilesArray = Directory.GetFiles(folderName);
                 ArrayList listaCombinada = new ArrayList();
                 string sAux = "";
@@ -120,7 +120,7 @@ namespace BPCA
                                         // handheldFolder.Path already ends in a backslash, so the
                                         // bare file name is appended directly.
                                         TorsaLio.CEFile file = new TorsaLio.CEFile(handheldFolder.Path + nombreArchivo);
-                                        if (file.CopyTo(TorsaLio.CEFileSystemDestination.Desktop, folderName + '\\' + file.Filename))
+                                        if (file.CopyTo(TorsaLio.CEFileSystemDestination.ToDesktop, folderName + '\\' + file.Filename))
                                         {
                                             MessageBox.Show(Messages.getMensajeTransferenciaExitosa());
                                         }
@@ -218,7 +218,7 @@ namespace BPCA
                             TorsaLio.CEFile file = new TorsaLio.CEFile(handheldFolder.Path + nombreArchivo);                         
                             if (MessageBox.Show(mensaje, "", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {                                 
-                                if (file.CopyTo(TorsaLio.CEFileSystemDestination.Desktop,folderName + '\\' + file.Filename))
+                                if (file.CopyTo(TorsaLio.CEFileSystemDestination.ToDesktop,folderName + '\\' + file.Filename))
                                 {
                                     MessageBox.Show(Messages.getMensajeTransferenciaExitosa());
                                 }
