@@ -106,6 +106,7 @@ namespace TorsaLio
             if (pCEFileSystem != null)
             {
                 Module.delete(pCEFileSystem);
+                pCEFileSystem = null;
             }
         }
 

@@ -73,6 +73,7 @@ namespace TorsaLio
             if (pCEFileSystem != null)
             {
                 Module.delete(pCEFileSystem);
+                pCEFileSystem = null;
             }
         }
 

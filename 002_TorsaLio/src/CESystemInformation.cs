@@ -49,13 +49,14 @@ namespace TorsaLio
         }
 
         /// <summary>
-        /// Frees the block but leaves the pointer set, so a second Dispose would free it again.
+        /// Frees the block and clears the pointer, so a second Dispose does nothing.
         /// </summary>
         unsafe public virtual void Dispose()
         {
             if (pCESysInfo != null)
             {
                 Module.delete(pCESysInfo);
+                pCESysInfo = null;
             }
         }
 

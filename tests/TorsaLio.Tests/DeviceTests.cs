@@ -150,5 +150,20 @@ namespace TorsaLio.Tests
             Assert.Equal(0, missing.TotalFileCount);
             Assert.Empty(missing.SubFolders);
         }
+
+        [Fact]
+        public void DisposingTwiceFreesEachNativeBlockOnce()
+        {
+            CESystemInformation info = Connect().SystemInformation;
+            CEFolder folder = new CEFolder("\\My Documents\\");
+            CEFile file = new CEFile("\\My Documents\\a.brf");
+            foreach (Action dispose in new Action[] { info.Dispose, folder.Dispose, file.Dispose, info.Dispose, folder.Dispose, file.Dispose })
+            {
+                dispose();
+            }
+            Assert.Equal(CEProcessorType.Unknown, info.ProcessorType);
+            File.WriteAllBytes(Path.Combine(desktop, "a.brf"), Content);
+            Assert.False(folder.CopyFileFromDesktop(Path.Combine(desktop, "a.brf")));
+        }
     }
 }
