@@ -320,8 +320,14 @@ namespace BPCA
             try
             {
                 sr = new StreamReader(nombrePaciente + Util.extension);
-                doc.Load(sr);
-                sr.Close();
+                try
+                {
+                    doc.Load(sr);
+                }
+                finally
+                {
+                    sr.Close();
+                }
                 MessageBox.Show(Messages.getMessagePatientExists(), Messages.getAppName());
                 return false;
 
@@ -361,8 +367,14 @@ namespace BPCA
             try
             {
                 sr = new StreamReader("reminder.xml");
-                doc.Load(sr);
-                sr.Close();
+                try
+                {
+                    doc.Load(sr);
+                }
+                finally
+                {
+                    sr.Close();
+                }
                 return false;
             }
             catch (FileNotFoundException)
@@ -388,13 +400,19 @@ namespace BPCA
         {
             try
             {
+                xmlFile = new StreamReader(nombreArch);
                 xmlDoc = new XmlDocument();
                 // With no resolver, external DTDs and entities referenced by the file are not
                 // fetched.
                 xmlDoc.XmlResolver = null;
-                xmlFile = new StreamReader(nombreArch);
-                xmlDoc.Load(xmlFile);
-                xmlFile.Close();
+                try
+                {
+                    xmlDoc.Load(xmlFile);
+                }
+                finally
+                {
+                    xmlFile.Close();
+                }
                 String nombreAbierto = xmlDoc.DocumentElement.GetElementsByTagName("name").Item(0).FirstChild.Value;
                 string fechaAbierta = xmlDoc.DocumentElement.GetElementsByTagName("birthdate").Item(0).FirstChild.Value;
                 string sexoAbierto = xmlDoc.DocumentElement.GetElementsByTagName("male").Item(0).FirstChild.Value;
@@ -449,7 +467,7 @@ namespace BPCA
                         record.comment = "";
                     }
 
-                    // Pads the hour and minute to two digits, for example "9:5:30" becomes
+                    // Pads the hour, minute and second to two digits, for example "9:5:30" becomes
                     // "09:05:30". The time must have three colon-separated numeric parts;
                     // otherwise Parse or the index throws, and this method does not catch that.
                     string[] times = record.time.Split(':');
@@ -461,7 +479,7 @@ namespace BPCA
                     {
                         times[1] = '0' + times[1];
                     }
-                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) > 0)
+                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) >= 0)
                     {
                         times[2] = '0' + times[2];
                     }
@@ -675,7 +693,7 @@ namespace BPCA
                         {
                             if (nombre.Equals(paciente))
                             {
-                                nodo.ChildNodes.Item(1).FirstChild.Value = horario;
+                                nodo.ChildNodes.Item(1).InnerText = horario;
                             }
                         }
                     }
@@ -703,8 +721,14 @@ namespace BPCA
             {
                 doc = new XmlDocument();
                 sr = new StreamReader("reminder.xml");
-                doc.Load(sr);
-                sr.Close();
+                try
+                {
+                    doc.Load(sr);
+                }
+                finally
+                {
+                    sr.Close();
+                }
             }
             catch (FileNotFoundException)
             {
@@ -716,7 +740,7 @@ namespace BPCA
                 foreach (XmlNode nodo in doc.DocumentElement.GetElementsByTagName("patient"))
                 {
                     string name = nodo.ChildNodes.Item(0).FirstChild.Value.ToString();
-                    string times = nodo.ChildNodes.Item(1).FirstChild.Value.ToString();
+                    string times = nodo.ChildNodes.Item(1).InnerText;
                     Reminder reminder = new Reminder();
                     reminder.name = name;
                     string[] timesSeparado = times.Split(",".ToCharArray());
@@ -750,8 +774,14 @@ namespace BPCA
             {
                 doc = new XmlDocument();
                 StreamReader sr = new StreamReader("reminder.xml");
-                doc.Load(sr);
-                sr.Close();
+                try
+                {
+                    doc.Load(sr);
+                }
+                finally
+                {
+                    sr.Close();
+                }
             }
             catch (FileNotFoundException ex)
             {
@@ -763,7 +793,7 @@ namespace BPCA
                 foreach (XmlNode nodo in doc.DocumentElement.GetElementsByTagName("patient"))
                 {
                     string name = nodo.ChildNodes.Item(0).FirstChild.Value.ToString();
-                    string times = nodo.ChildNodes.Item(1).FirstChild.Value.ToString();
+                    string times = nodo.ChildNodes.Item(1).InnerText;
                     if (name.Equals(paciente))
                     {
                         doc.DocumentElement.RemoveChild(nodo);
@@ -849,7 +879,7 @@ namespace BPCA
                     {
                         times[1] = '0' + times[1];
                     }
-                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) > 0)
+                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) >= 0)
                     {
                         times[2] = '0' + times[2];
                     }
@@ -911,7 +941,7 @@ namespace BPCA
                     {
                         times[1] = '0' + times[1];
                     }
-                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) > 0)
+                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) >= 0)
                     {
                         times[2] = '0' + times[2];
                     }
@@ -977,7 +1007,7 @@ namespace BPCA
                     {
                         times[1] = '0' + times[1];
                     }
-                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) > 0)
+                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) >= 0)
                     {
                         times[2] = '0' + times[2];
                     }
@@ -1069,7 +1099,7 @@ namespace BPCA
                     {
                         times[1] = '0' + times[1];
                     }
-                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) > 0)
+                    if (int.Parse(times[2]) < 10 && int.Parse(times[2]) >= 0)
                     {
                         times[2] = '0' + times[2];
                     }
@@ -1152,8 +1182,14 @@ namespace BPCA
             // With no resolver, external DTDs and entities referenced by the file are not fetched.
             tempDoc.XmlResolver = null;
             StreamReader sr = new StreamReader(nombreArch);
-            tempDoc.Load(sr);
-            sr.Close();
+            try
+            {
+                tempDoc.Load(sr);
+            }
+            finally
+            {
+                sr.Close();
+            }
             try
             {
                 foreach (XmlNode nodo in tempDoc.DocumentElement.GetElementsByTagName("record"))

@@ -82,6 +82,14 @@ namespace BPCA.Tests
             Assert.Equal("Luis", Util.pacienteGeneral.name);
             Assert.Equal("7/3/1948", Util.pacienteGeneral.birthdate);
             Assert.False(Util.pacienteGeneral.male);
+
+            // A missing file leaves the open patient's document in place.
+            Util.agregarLectura(Reading("5", "1/3/2021", "9:00:00"));
+            ArrayList lecturas = null;
+            Assert.Equal(1, Dialogs.Answer(() => Util.abrirArchivo("Nadie.brf")));
+            Assert.Equal(0, Dialogs.Answer(() => lecturas = Util.obtenerLecturas()));
+            Assert.Equal(new[] { "5" }, Codes(lecturas));
+            Assert.Equal("Luis.brf", Util.nombreArchivo);
         }
 
         [Fact]
@@ -160,6 +168,7 @@ namespace BPCA.Tests
             Assert.False(Util.crearArchivoRecordatorio());
 
             Util.agregarRecordatorio("Ana", "08:00,20:00");
+            Util.agregarRecordatorio("Pepe", "");
             Util.agregarRecordatorio("Luis", "09:00");
             Reminder ana = (Reminder)Util.obtenerRecordatorios()[0];
             Assert.Equal("Ana", ana.name);
@@ -168,11 +177,16 @@ namespace BPCA.Tests
             Util.agregarRecordatorio("Ana", "07:00");
             Util.agregarRecordatorio("Ana", " ");
             ArrayList recordatorios = Util.obtenerRecordatorios();
-            Assert.Equal(new[] { "Ana", "Luis" }, recordatorios.Cast<Reminder>().Select(r => r.name));
+            Assert.Equal(new[] { "Ana", "Pepe", "Luis" }, recordatorios.Cast<Reminder>().Select(r => r.name));
             Assert.Equal(new[] { "07:00" }, ((Reminder)recordatorios[0]).times.Cast<string>());
 
+            // Pepe's reminder has no times yet: the patients after him are still found.
+            Assert.Equal(0, Dialogs.Answer(() => Util.eliminarRecordatorios("Luis")));
+            Assert.Equal(0, Dialogs.Answer(() => Util.agregarRecordatorio("Pepe", "10:00")));
             Util.eliminarRecordatorios("Ana");
-            Assert.Equal(new[] { "Luis" }, Util.obtenerRecordatorios().Cast<Reminder>().Select(r => r.name));
+            recordatorios = Util.obtenerRecordatorios();
+            Assert.Equal(new[] { "Pepe" }, recordatorios.Cast<Reminder>().Select(r => r.name));
+            Assert.Equal(new[] { "10:00" }, ((Reminder)recordatorios[0]).times.Cast<string>());
         }
 
         [Fact]
