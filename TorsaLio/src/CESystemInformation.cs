@@ -113,7 +113,7 @@ namespace TorsaLio
                 {
                     // Returns null when the block was never filled, so callers must handle a null
                     // level.
-                    return Module.cu(pCESysInfo);
+                    return Module.GetProcessorLevel(pCESysInfo);
                 }
             }
         }

@@ -474,23 +474,14 @@ internal partial class Module
 	}
 
 	/// <summary>
-	/// The copy half of MoveFileByCopy: copies the device file, overwriting the destination.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool cl(UCEFileSystem* fileSystem, ushort* pszSourceFile, ushort* pszDestFile)
-	{
-		return Module.CopyFile(fileSystem, pszSourceFile, pszDestFile);
-	}
-
-	/// <summary>
-	/// The delete runs only after Module.cl returns true. If the delete then fails, false comes
-	/// back even though Module.cl already succeeded, so the destination may exist alongside the
-	/// source.
+	/// The delete runs only after Module.CopyFile returns true. If the delete then fails, false
+	/// comes back even though Module.CopyFile already succeeded, so the destination may exist
+	/// alongside the source.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static bool MoveFileByCopy(UCEFileSystem* fileSystem, ushort* pszSourceFile, ushort* pszDestFile)
 	{
-		if (Module.cl(fileSystem, pszSourceFile, pszDestFile))
+		if (Module.CopyFile(fileSystem, pszSourceFile, pszDestFile))
 		{
 			return Module.CeDeleteFile(pszSourceFile) == 1;
 		}
@@ -548,7 +539,7 @@ internal partial class Module
 	/// <summary>
 	/// The processor level, the wProcessorLevel field at offset 32 of the system info, as text.
 	/// </summary>
-	public unsafe static string cu(UCESystemInformation* systemInformation)
+	public unsafe static string GetProcessorLevel(UCESystemInformation* systemInformation)
 	{
 		return (*(ushort*)((byte*)systemInformation + 32)).ToString();
 	}
