@@ -90,11 +90,10 @@ namespace TorsaLio
             IntPtr phGlobUnicode = Marshal.StringToHGlobalUni(pString);
             // Copies into a caller buffer with no length limit, so the buffer must hold the whole
             // string plus its terminator.
-            IntPtr phGlobAnsi = phGlobUnicode;
             //Copy the managed string to the unmanged wchar type
-            Module.wcscpy(pwsz, (ushort*)phGlobAnsi.ToPointer());
+            Module.wcscpy(pwsz, (ushort*)phGlobUnicode.ToPointer());
             //Free memory
-            Marshal.FreeHGlobal(phGlobAnsi);
+            Marshal.FreeHGlobal(phGlobUnicode);
         }
 
         /// <summary>

@@ -61,11 +61,10 @@ namespace TorsaLio
         {
             //Allocate space for the managed to unmanaged string conversion
             IntPtr phGlobUnicode = Marshal.StringToHGlobalUni(pString);
-            IntPtr phGlobAnsi = phGlobUnicode;
             //Copy the managed string to the unmanged wchar type
-            Module.wcscpy(pwsz, (ushort*)phGlobAnsi.ToPointer());
+            Module.wcscpy(pwsz, (ushort*)phGlobUnicode.ToPointer());
             //Free memory
-            Marshal.FreeHGlobal(phGlobAnsi);
+            Marshal.FreeHGlobal(phGlobUnicode);
         }
 
         unsafe public virtual void Dispose()

@@ -19,7 +19,7 @@ namespace TorsaLio
 				// equals 1.
 				if (initBattery != null)
 				{
-					*(int*)((byte*)initBattery + 24) = (int)Module.CeGetSystemPowerStatusEx((_SYSTEM_POWER_STATUS_EX*)initBattery, 1);
+					*(int*)((byte*)initBattery + 24) = Module.CeGetSystemPowerStatusEx((_SYSTEM_POWER_STATUS_EX*)initBattery, 1);
 					this.pBattery = initBattery;
 				}
 				else
@@ -28,7 +28,7 @@ namespace TorsaLio
 				}
 			}
 			catch {
-				Module.delete((void*)initBattery);
+				Module.delete(initBattery);
 				throw;
 			}
 		}
@@ -37,7 +37,7 @@ namespace TorsaLio
 		{
 			if (this.pBattery != null)
 			{
-				Module.delete((void*)this.pBattery);
+				Module.delete(this.pBattery);
 				this.pBattery = null;
 			}
 		}
@@ -63,7 +63,7 @@ namespace TorsaLio
 				// length field of the memory status structure.
 				if (initGM != null)
 				{
-					*(int*)((ulong*)initGM) = 32;
+					*(int*)initGM = 32;
 					Module.CeGlobalMemoryStatus((_MEMORYSTATUS*)initGM);
 					this.pGM = initGM;
 				}
@@ -73,7 +73,7 @@ namespace TorsaLio
 				}
 			}
 			catch {
-				Module.delete((void*)initGM);
+				Module.delete(initGM);
 				throw;
 			}
 		}
@@ -184,7 +184,7 @@ namespace TorsaLio
 		{
 			if (this.pGM != null)
 			{
-				Module.delete((void*)this.pGM);
+				Module.delete(this.pGM);
 				this.pGM = null;
 			}
 		}
