@@ -1,5 +1,4 @@
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 
@@ -10,178 +9,177 @@ internal partial class Module
 	/// exactly 1 as success.
 	/// </summary>
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeGetSystemPowerStatusEx(_SYSTEM_POWER_STATUS_EX* powerStatus, int update);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void CeGlobalMemoryStatus(_MEMORYSTATUS* memoryStatus);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeCloseHandle(void* handle);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeSetFileTime(void* file, _FILETIME* creationTime, _FILETIME* lastAccessTime, _FILETIME* lastWriteTime);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* CeCreateFile(ushort* fileName, uint desiredAccess, uint shareMode, _SECURITY_ATTRIBUTES* securityAttributes, uint creationDisposition, uint flagsAndAttributes, void* templateFile);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeFindClose(void* findHandle);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeFindNextFile(void* findHandle, _CE_FIND_DATA* findData);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* CeFindFirstFile(ushort* fileName, _CE_FIND_DATA* findData);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeWriteFile(void* file, void* buffer, uint bytesToWrite, uint* bytesWritten, _OVERLAPPED* overlapped);
 
 	[DllImport("msvcrt.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void free(void* memory);
 
 	[DllImport("kernel32.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int ReadFile(void* file, void* buffer, uint bytesToRead, uint* bytesRead, _OVERLAPPED* overlapped);
 
 	[DllImport("msvcrt.dll", EntryPoint = "malloc")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* @new(uint size);
 
 	[DllImport("kernel32.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CloseHandle(void* handle);
 
 	[DllImport("kernel32.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetFileSize(void* file, uint* fileSizeHigh);
 
 	[DllImport("kernel32.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* CreateFileW(ushort* fileName, uint desiredAccess, uint shareMode, _SECURITY_ATTRIBUTES* securityAttributes, uint creationDisposition, uint flagsAndAttributes, void* templateFile);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeCreateDirectory(ushort* pathName, _SECURITY_ATTRIBUTES* securityAttributes);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeRemoveDirectory(ushort* pathName);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeGetFileAttributes(ushort* fileName);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeSetFileAttributes(ushort* fileName, uint attributes);
 
 	[DllImport("kernel32.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int WriteFile(void* file, void* buffer, uint bytesToWrite, uint* bytesWritten, _OVERLAPPED* overlapped);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeReadFile(void* file, void* buffer, uint bytesToRead, uint* bytesRead, _OVERLAPPED* overlapped);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeGetFileSize(void* file, uint* fileSizeHigh);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeDeleteFile(ushort* fileName);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeCopyFile(ushort* existingFileName, ushort* newFileName, int failIfExists);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeMoveFile(ushort* existingFileName, ushort* newFileName);
 
 	[DllImport("shell32.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern HINSTANCE__* ShellExecuteW(HWND__* window, ushort* operation, ushort* file, ushort* parameters, ushort* directory, int showCommand);
 
 	[DllImport("msvcrt.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ushort* wcscat(ushort* destination, ushort* source);
 
 	[DllImport("msvcrt.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint wcslen(ushort* text);
 
 	[DllImport("kernel32.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint GetTempPathW(uint bufferLength, ushort* buffer);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeSHCreateShortcut(ushort* shortcut, ushort* target);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeGetStoreInformation(STORE_INFORMATION* storeInformation);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeGetVersionEx(_CEOSVERSIONINFO* versionInformation);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void CeGetSystemInfo(_SYSTEM_INFO* systemInformation);
 
 	[DllImport("msvcrt.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ushort* wcscpy(ushort* destination, ushort* source);
 
 	[DllImport("msvcrt.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern ushort* _wcsset(ushort* text, ushort character);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeGetTempPath(uint bufferLength, ushort* buffer);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint CeGetSpecialFolderPath(int folder, uint bufferLength, ushort* buffer);
 
 	[DllImport("msvcrt.dll", EntryPoint = "free")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void delete(void* memory);
 
 	[DllImport("msvcrt.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int wcscmp(ushort* first, ushort* second);
 
 	[DllImport("kernel32.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern uint WaitForSingleObject(void* handle, uint milliseconds);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern int CeRapiInitEx(_RAPIINIT* rapiInit);
 
 	[DllImport("rapi.dll")]
-	[MethodImpl(MethodImplOptions.Unmanaged|MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
+	[SuppressUnmanagedCodeSecurity]
 	public static extern int CeRapiUninit();
 
 	/// <summary>
 	/// Same layout as the CEBattery constructor: the status fills bytes 0–23 and the call's result
 	/// goes to offset 24, which every battery getter checks first.
 	/// </summary>
-	[SpecialName]
 	public unsafe static UCEBattery* ConstructBattery(UCEBattery* battery, int update)
 	{
 		*(int*)((byte*)battery + 24) = Module.CeGetSystemPowerStatusEx((_SYSTEM_POWER_STATUS_EX*)battery, update);
@@ -308,7 +306,6 @@ internal partial class Module
 	/// The size field at offset 0 must hold 32, the full block length, before the query fills the
 	/// seven four-byte fields at offsets 4 through 28.
 	/// </summary>
-	[SpecialName]
 	public unsafe static UCEGlobalMemory* ConstructGlobalMemory(UCEGlobalMemory* memory)
 	{
 		*(int*)memory = 32;
@@ -525,7 +522,6 @@ internal partial class Module
 	/// the free size at 316, ending at 320. The int results of the version call and the store call
 	/// are kept at 320 and 324.
 	/// </summary>
-	[SpecialName]
 	public unsafe static UCESystemInformation* ConstructSystemInformation(UCESystemInformation* systemInformation)
 	{
 		Module.CeGetSystemInfo((_SYSTEM_INFO*)systemInformation);
