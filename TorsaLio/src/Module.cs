@@ -362,9 +362,9 @@ internal partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public unsafe static bool RemoveDirectory(UCEFileSystem* fileSystem, ushort* pNewFolder)
+	public unsafe static bool RemoveDirectory(UCEFileSystem* fileSystem, ushort* pFolder)
 	{
-		return Module.CeRemoveDirectory(pNewFolder) == 1;
+		return Module.CeRemoveDirectory(pFolder) == 1;
 	}
 
 	public unsafe static int GetX(UCEFileSystem* fileSystem)
